@@ -1,0 +1,38 @@
+namespace KnowledgeBase
+{
+	/// <summary>
+	/// Тип грани.
+	/// </summary>
+	public enum EdgeType
+		{
+			Line,
+			Arc,
+			/// <summary>
+			/// Other covers any edge that is neither a line nor an arc.
+			/// </summary>
+			Other,
+		}
+
+	/// <summary>
+	/// Тип объекта.
+	/// </summary>
+	public enum ObjectType
+	{
+		Base,
+		Hole,
+		Punch,
+		PressIn,
+	}
+
+	/// <summary>
+	/// Лексема.
+	/// </summary>
+	public struct LexToken
+	{
+		public int type;
+		public string Lexeme;
+
+		public int Start;
+		public int End;
+	}
+}
