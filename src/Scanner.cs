@@ -25,14 +25,26 @@ namespace KnowledgeBase
 	}
 
 	/// <summary>
+	/// Тип лексемы.
+	/// </summary>
+	public enum ET
+	{
+		Operator,
+		Digit,
+		Bracket,
+		Procedure,
+		Identifier,
+	}
+
+	/// <summary>
 	/// Лексема.
 	/// </summary>
 	public struct LexToken
 	{
 		public int type;
-		public string Lexeme;
+		public string L;
 
-		public int Start;
-		public int End;
+		public int p1;
+		public int p2;
 	}
 }
