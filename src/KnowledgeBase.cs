@@ -581,12 +581,15 @@ namespace KnowledgeBase
 				}
 				// The edge index is the value just computed, usually a bracketed number. It is
 				// rounded by Convert.ToInt32. A valid property pops the name that preceded the
-				// bracket.
+				// bracket; an index out of range gives 0 and the property token is passed.
 				if(((LexToken)aLex[i]).type == (int)ET.Procedure)
 				{
 					k		=	Convert.ToInt32(SRes.Pop());
 					if(k < 0 || k > Edges.Length-1)
+					{
 						SRes.Push(0.0);
+						i++;
+					}
 					else
 						switch(((LexToken)aLex[i++]).L)
 						{
@@ -642,11 +645,11 @@ namespace KnowledgeBase
 						if(	Op1.Text == "&&" || Op1.Text == "||"
 						)
 						Op1.priority	=	0.3;
-					// The stack top is reduced only if its priority is strictly higher. i is not
-					// advanced in that case, so the same incoming operator is compared again with
-					// the next one down. Equal priorities are stacked rather than reduced.
+					// The stack top is reduced if its priority is higher or equal, so operators of
+					// equal priority apply left to right. i is not advanced in that case, so the
+					// same incoming operator is compared again with the next one down.
 					Op2 = (Operator)SOp.Pop();
-					if(Op2.priority > Op1.priority)
+					if(Op2.priority >= Op1.priority)
 						switch(Op2.Text)
 						{
 						case "+":
@@ -736,8 +739,7 @@ namespace KnowledgeBase
 					}
 				}
 			}
-			// Whatever is still on the operator stack is applied top-down. Here sin and cos take
-			// their argument unchanged.
+			// Whatever is still on the operator stack is applied top-down.
 			while(SOp.Count > 0)
 			{
 				OP4			=	new Operator();
@@ -816,10 +818,10 @@ namespace KnowledgeBase
 						SRes.Push(0.0);
 					break;
 				case "sin":
-					SRes.Push(Math.Sin((double)SRes.Pop()));
+					SRes.Push(Math.Sin((double)SRes.Pop()*Math.PI/180));
 					break;
 				case "cos":
-					SRes.Push(Math.Cos((double)SRes.Pop()));
+					SRes.Push(Math.Cos((double)SRes.Pop()*Math.PI/180));
 					break;
 				default :
 					break;
