@@ -9,8 +9,8 @@ using System.IO;
 namespace KnowledgeBase
 {
 	/// <summary>
-	/// Stack entry for the evaluator. Priority is a double so comparisons (0.5) and logic (0.3) can
-	/// sit between "+"/"-" (1) and "(" (0).
+	/// Stack entry for the evaluator. Priority is a double so comparisons (0.5), "&&" (0.4) and "||"
+	/// (0.3) can sit between "+"/"-" (1) and "(" (0).
 	/// </summary>
 	public class Operator
 	{
@@ -39,7 +39,7 @@ namespace KnowledgeBase
 		{
 			string		sLine	=	SR.ReadLine();
 
-			if(sLine.StartsWith("#EdgeType = "))
+			if(sLine != null && sLine.StartsWith("#EdgeType = "))
 				switch(sLine.Substring("#EdgeType = ".Length))
 				{
 				case "Line":
@@ -58,19 +58,19 @@ namespace KnowledgeBase
 				return 1;
 
 			sLine	=	SR.ReadLine();
-			if(sLine.StartsWith("#EdgeLength = "))
+			if(sLine != null && sLine.StartsWith("#EdgeLength = "))
 				dLength = Convert.ToDouble(sLine.Substring("#EdgeLength = ".Length));
 			else
 				return 1;
 
 			sLine	=	SR.ReadLine();
-			if(sLine.StartsWith("#EdgeAngle = "))
+			if(sLine != null && sLine.StartsWith("#EdgeAngle = "))
 				dAngle	= Convert.ToDouble(sLine.Substring("#EdgeAngle = ".Length));
 			else
 				return 1;
 
 			sLine	=	SR.ReadLine();
-			if(sLine.StartsWith("#EdgeRadius = "))
+			if(sLine != null && sLine.StartsWith("#EdgeRadius = "))
 				dRadius	= Convert.ToDouble(sLine.Substring("#EdgeRadius = ".Length));
 			else
 				return 1;
@@ -95,7 +95,7 @@ namespace KnowledgeBase
 			int			i			;
 			string		sLine	= SR.ReadLine();
 
-			if(sLine.StartsWith("#TypeOfObject = "))
+			if(sLine != null && sLine.StartsWith("#TypeOfObject = "))
 				switch(sLine.Substring("#TypeOfObject = ".Length))
 				{
 				case "Base":
@@ -118,7 +118,7 @@ namespace KnowledgeBase
 
 			
 			sLine	=	SR.ReadLine();
-			if(sLine.StartsWith("#NumOfEdges = "))
+			if(sLine != null && sLine.StartsWith("#NumOfEdges = "))
 				Edges = new EdgeParameters[Convert.ToInt32(sLine.Substring("#NumOfEdges = ".Length))];
 			else
 				return 1;
@@ -138,7 +138,8 @@ namespace KnowledgeBase
 		/// </summary>
 		public ArrayList FillLex(string sExpression)
 		{
-			int			iCurrPos	= 0;
+			int			iCurrPos	= 0,
+						iStart		;
 			ArrayList	aLex		= new ArrayList();
 
 			// The two trailing spaces keep the one-character lookahead and the Substring(iCurrPos,
@@ -244,6 +245,7 @@ namespace KnowledgeBase
 					break;
 
 				default :
+					iStart	=	iCurrPos;
 					// A number may start with a digit, or with a '.' followed by a digit, as in
 					// ".5".
 					if(Char.IsDigit(sExpression[iCurrPos]) ||
@@ -389,6 +391,10 @@ namespace KnowledgeBase
 						aLex.Add(L);
 						iCurrPos += 1;
 					}
+					// A character that starts no token, such as a single "=" or "&", is skipped like
+					// a comma.
+					if(iCurrPos == iStart)
+						iCurrPos++;
 				break;
 				}
 			}
@@ -420,7 +426,7 @@ namespace KnowledgeBase
 			{
 				if(((LexToken)aLex[i]).type == (int)ET.Digit)
 				{
-					SRes.Push(Convert.ToDouble(((LexToken)aLex[i++]).L));
+					SRes.Push(Convert.ToDouble(((LexToken)aLex[i++]).L, System.Globalization.CultureInfo.InvariantCulture));
 					continue;
 				}
 				// Known names are pushed as values. Any other name, such as "sin" or the name in
@@ -644,7 +650,7 @@ namespace KnowledgeBase
 					else 
 						if(	Op1.Text == "&&" || Op1.Text == "||"
 						)
-						Op1.priority	=	0.3;
+						Op1.priority	=	Op1.Text == "&&" ? 0.4 : 0.3;
 					// The stack top is reduced if its priority is higher or equal, so operators of
 					// equal priority apply left to right. i is not advanced in that case, so the
 					// same incoming operator is compared again with the next one down.
@@ -846,19 +852,20 @@ namespace KnowledgeBase
 		{
 			int			i		;
 			string		sLine	;
-			StreamReader SR = File.OpenText(sFileName);
-
-			sLine = SR.ReadLine();
-			if(sLine.StartsWith("#NumOfObjects = "))
-				Objects	=	new ObjectParameters[Convert.ToInt32(sLine.Substring("#NumOfObjects = ".Length))];
-			else
-				return 1;
-			for(i = 0; i < Objects.Length; i++)
-				Objects[i] = new ObjectParameters();
-			foreach(ObjectParameters OP in Objects)
-				if(OP.ReadParameters(SR) != 0)
+			using(StreamReader SR = File.OpenText(sFileName))
+			{
+				sLine = SR.ReadLine();
+				if(sLine != null && sLine.StartsWith("#NumOfObjects = "))
+					Objects	=	new ObjectParameters[Convert.ToInt32(sLine.Substring("#NumOfObjects = ".Length))];
+				else
 					return 1;
-			SR.Close();
+				for(i = 0; i < Objects.Length; i++)
+					Objects[i] = new ObjectParameters();
+				foreach(ObjectParameters OP in Objects)
+					if(OP.ReadParameters(SR) != 0)
+						return 1;
+				SR.Close();
+			}
 			return 0;
 		}
 	}
@@ -996,10 +1003,10 @@ namespace KnowledgeBase
 		
 				if(OFD.ShowDialog() == DialogResult.OK)
 				{
-					Parameters.ReadParameters(OFD.FileName);
-					// Evaluates a sample rule against the first object and shows the number. This
-					// needs at least one object to have been read.
-					MessageBox.Show(Parameters.Objects[0].Test("2>=2 || !(!(2>1+1))").ToString());
+					// Evaluates a sample rule against the first object and shows the number, only when
+					// the file was read. This needs at least one object to have been read.
+					if(Parameters.ReadParameters(OFD.FileName) == 0)
+						MessageBox.Show(Parameters.Objects[0].Test("2>=2 || !(!(2>1+1))").ToString());
 				}
 
 			}

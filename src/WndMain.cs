@@ -137,10 +137,15 @@ namespace KnowledgeBase
 
 				if (f.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
-					Parameters.ReadParameters(f.FileName);
+					// A file that fails to read leaves the objects read before in place.
+					PartParameters P = new PartParameters();
+					if (P.ReadParameters(f.FileName) == 0)
+						Parameters = P;
+					else
+						System.Windows.Forms.MessageBox.Show("Ошибка в файле параметров", f.Title);
 				}
 			}
-			else if (e.Button == this.ButQuickCheck)
+			else if (e.Button == this.ButQuickCheck && Parameters.Objects != null)
 			{
 				WndInputText WIT = new WndInputText();
 
@@ -170,6 +175,7 @@ namespace KnowledgeBase
 					WIT.TBText.Text = str;
 					WIT.ShowDialog();
 				}
+				WIT.Dispose();
 			}
 		}
 

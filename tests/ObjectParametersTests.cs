@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.Threading;
 using Xunit;
 
 namespace KnowledgeBase.Tests
@@ -16,7 +18,7 @@ namespace KnowledgeBase.Tests
 		}
 
 		[Fact]
-		public void RulesKeepOrderDegreesAndEdgeRange()
+		public void RulesEvaluateAsDocumented()
 		{
 			int					iResult;
 			ObjectParameters	Obj	=	PartParametersTests.Read(PartParametersTests.Part, out iResult).Objects[0];
@@ -27,6 +29,19 @@ namespace KnowledgeBase.Tests
 			Assert.Equal(1, Obj.Test("sin(90)"), 9);
 			Assert.Equal(-1, Obj.Test("cos(180)"), 9);
 			Assert.Equal(1, Obj.Test("Edge(5).Length + 1"));
+			Assert.Equal(1, Obj.Test("1 || 0 && 0"));
+			Assert.Equal(2, Obj.FillLex("2 & 3").Count);
+
+			CultureInfo	Culture	=	Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
+			try
+			{
+				Assert.Equal(3, Obj.Test("1.5*2"));
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = Culture;
+			}
 		}
 	}
 }

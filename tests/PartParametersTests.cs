@@ -44,6 +44,8 @@ namespace KnowledgeBase.Tests
 
 			Read(Part.Replace("#EdgeType = Arc", "#EdgeType = Circle"), out iResult);
 			Assert.Equal(1, iResult);
+			Read(Part.Replace("#NumOfObjects = 2", "#NumOfObjects = 3"), out iResult);
+			Assert.Equal(1, iResult);
 		}
 	}
 }
