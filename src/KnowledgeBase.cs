@@ -173,28 +173,28 @@ namespace KnowledgeBase
 					break;
 
 				case '*':
-					L.type	=	(int)ET.Operator;
-					L.L		=	"*";
-					L.p1	=	iCurrPos;
-					L.p2	=	iCurrPos;
+					L.type		=	(int)ET.Operator;
+					L.Lexeme	=	"*";
+					L.Start		=	iCurrPos;
+					L.End		=	iCurrPos;
 
 					aLex.Add(L);
 					iCurrPos++;
 					break;
 				case '/':
-					L.type	=	(int)ET.Operator;
-					L.L		=	"/";
-					L.p1	=	iCurrPos;
-					L.p2	=	iCurrPos;
+					L.type		=	(int)ET.Operator;
+					L.Lexeme	=	"/";
+					L.Start		=	iCurrPos;
+					L.End		=	iCurrPos;
 
 					aLex.Add(L);
 					iCurrPos++;
 					break;
 				case '+':
-					L.type	=	(int)ET.Operator;
-					L.L		=	"+";
-					L.p1	=	iCurrPos;
-					L.p2	=	iCurrPos;
+					L.type		=	(int)ET.Operator;
+					L.Lexeme	=	"+";
+					L.Start		=	iCurrPos;
+					L.End		=	iCurrPos;
 
 					aLex.Add(L);
 					iCurrPos++;
@@ -203,42 +203,42 @@ namespace KnowledgeBase
 					// A minus at the start, after "(" or after a comparison or logical operator is
 					// unary. A "0" is inserted before it, so "-3" is evaluated as "0-3".
 					if( (aLex.Count == 0) ||
-						((LexToken)aLex[aLex.Count-1]).L == "("  ||		((LexToken)aLex[aLex.Count-1]).L == "==" ||
-						((LexToken)aLex[aLex.Count-1]).L == "!=" ||		((LexToken)aLex[aLex.Count-1]).L == ">=" ||
-						((LexToken)aLex[aLex.Count-1]).L == "<=" ||		((LexToken)aLex[aLex.Count-1]).L == ">"	 ||
-						((LexToken)aLex[aLex.Count-1]).L == "<"	 ||		((LexToken)aLex[aLex.Count-1]).L == "&&" ||
-						((LexToken)aLex[aLex.Count-1]).L == "||"	 || ((LexToken)aLex[aLex.Count-1]).L == "!"
+						((LexToken)aLex[aLex.Count-1]).Lexeme == "("  ||		((LexToken)aLex[aLex.Count-1]).Lexeme == "==" ||
+						((LexToken)aLex[aLex.Count-1]).Lexeme == "!=" ||		((LexToken)aLex[aLex.Count-1]).Lexeme == ">=" ||
+						((LexToken)aLex[aLex.Count-1]).Lexeme == "<=" ||		((LexToken)aLex[aLex.Count-1]).Lexeme == ">"	 ||
+						((LexToken)aLex[aLex.Count-1]).Lexeme == "<"	 ||		((LexToken)aLex[aLex.Count-1]).Lexeme == "&&" ||
+						((LexToken)aLex[aLex.Count-1]).Lexeme == "||"	 || ((LexToken)aLex[aLex.Count-1]).Lexeme == "!"
 						)
 					{
-						L.type	=	(int)ET.Digit;
-						L.L		=	"0";
-						L.p1	=	iCurrPos;
-						L.p2	=	iCurrPos;
+						L.type		=	(int)ET.Digit;
+						L.Lexeme	=	"0";
+						L.Start		=	iCurrPos;
+						L.End		=	iCurrPos;
 						aLex.Add(L);
 					}
 					
-					L.type	=	(int)ET.Operator;
-					L.L		=	"-";
-					L.p1	=	iCurrPos;
-					L.p2	=	iCurrPos;
+					L.type		=	(int)ET.Operator;
+					L.Lexeme	=	"-";
+					L.Start		=	iCurrPos;
+					L.End		=	iCurrPos;
 
 					aLex.Add(L);
 					iCurrPos++;
 					break;
 				case '(':
-					L.type	=	(int)ET.Bracket;
-					L.L		=	"(";
-					L.p1	=	iCurrPos;
-					L.p2	=	iCurrPos;
+					L.type		=	(int)ET.Bracket;
+					L.Lexeme	=	"(";
+					L.Start		=	iCurrPos;
+					L.End		=	iCurrPos;
 
 					aLex.Add(L);
 					iCurrPos++;
 					break;
 				case ')':
-					L.type	=	(int)ET.Bracket;
-					L.L		=	")";
-					L.p1	=	iCurrPos;
-					L.p2	=	iCurrPos;
+					L.type		=	(int)ET.Bracket;
+					L.Lexeme	=	")";
+					L.Start		=	iCurrPos;
+					L.End		=	iCurrPos;
 
 					aLex.Add(L);
 					iCurrPos++;
@@ -252,16 +252,16 @@ namespace KnowledgeBase
 						sExpression[iCurrPos] == '.' && Char.IsDigit(sExpression[iCurrPos+1])
 						)
 					{
-						L.type	=	(int)ET.Digit;	
-						L.L		=	"";
-						L.p1	=	iCurrPos;
+						L.type		=	(int)ET.Digit;	
+						L.Lexeme	=	"";
+						L.Start		=	iCurrPos;
 
 						while( Char.IsDigit(sExpression[iCurrPos]) ||
 							sExpression[iCurrPos] == '.' && iCurrPos < sExpression.Length
 							)
-							L.L	+= sExpression[iCurrPos++];
+							L.Lexeme	+= sExpression[iCurrPos++];
 
-						L.p2	=	iCurrPos-1;
+						L.End		=	iCurrPos-1;
 						aLex.Add(L);
 					}
 					// A '.' followed by a letter starts a property token such as ".Length", which
@@ -271,122 +271,122 @@ namespace KnowledgeBase
 						(Char.IsLetter(sExpression[iCurrPos+1]))
 						)
 					{
-						L.type	=	(int)ET.Procedure;	
-						L.L		=	"";
-						L.p1	=	iCurrPos;
+						L.type		=	(int)ET.Procedure;	
+						L.Lexeme	=	"";
+						L.Start		=	iCurrPos;
 
 						while( Char.IsLetter(sExpression[iCurrPos]) ||
 							sExpression[iCurrPos] == '.' && iCurrPos < sExpression.Length
 							)
-							L.L	+= sExpression[iCurrPos++];
+							L.Lexeme	+= sExpression[iCurrPos++];
 
-						L.p2	=	iCurrPos-1;
+						L.End		=	iCurrPos-1;
 						aLex.Add(L);
 					}
 					// Identifiers are letters only, so "sin", "pi" and "NumOfEdges" lex as single
 					// tokens, while digits end an identifier.
 					if(Char.IsLetter(sExpression[iCurrPos]))
 					{
-						L.type	=	(int)ET.Identifier;	
-						L.L		=	"";
-						L.p1	=	iCurrPos;
+						L.type		=	(int)ET.Identifier;	
+						L.Lexeme	=	"";
+						L.Start		=	iCurrPos;
 
 						while( Char.IsLetter(sExpression[iCurrPos]) &&
 							iCurrPos < sExpression.Length
 							)
-							L.L	+= sExpression[iCurrPos++];
+							L.Lexeme	+= sExpression[iCurrPos++];
 
-						L.p2	=	iCurrPos-1;
+						L.End		=	iCurrPos-1;
 						aLex.Add(L);
 					}
 					// Two-character operators are tested before "<", ">" and "!", so "<=" and "!="
 					// are not split.
 					if(sExpression.Substring(iCurrPos, 2) == "==")
 					{
-						L.type	=	(int)ET.Operator;
-						L.L		=	"==";
-						L.p1	=	iCurrPos;
-						L.p2	=	iCurrPos+1;
+						L.type		=	(int)ET.Operator;
+						L.Lexeme	=	"==";
+						L.Start		=	iCurrPos;
+						L.End		=	iCurrPos+1;
 
 						aLex.Add(L);
 						iCurrPos += 2;
 					}
 					if(sExpression.Substring(iCurrPos, 2) == "<=")
 					{
-						L.type	=	(int)ET.Operator;
-						L.L		=	"<=";
-						L.p1	=	iCurrPos;
-						L.p2	=	iCurrPos+1;
+						L.type		=	(int)ET.Operator;
+						L.Lexeme	=	"<=";
+						L.Start		=	iCurrPos;
+						L.End		=	iCurrPos+1;
 
 						aLex.Add(L);
 						iCurrPos += 2;
 					}
 					if(sExpression.Substring(iCurrPos, 2) == ">=")
 					{
-						L.type	=	(int)ET.Operator;
-						L.L		=	">=";
-						L.p1	=	iCurrPos;
-						L.p2	=	iCurrPos+1;
+						L.type		=	(int)ET.Operator;
+						L.Lexeme	=	">=";
+						L.Start		=	iCurrPos;
+						L.End		=	iCurrPos+1;
 
 						aLex.Add(L);
 						iCurrPos += 2;
 					}
 					if(sExpression.Substring(iCurrPos, 2) == "!=")
 					{
-						L.type	=	(int)ET.Operator;
-						L.L		=	"!=";
-						L.p1	=	iCurrPos;
-						L.p2	=	iCurrPos+1;
+						L.type		=	(int)ET.Operator;
+						L.Lexeme	=	"!=";
+						L.Start		=	iCurrPos;
+						L.End		=	iCurrPos+1;
 
 						aLex.Add(L);
 						iCurrPos += 2;
 					}
 					if(sExpression.Substring(iCurrPos, 1) == "<")
 					{
-						L.type	=	(int)ET.Operator;
-						L.L		=	"<";
-						L.p1	=	iCurrPos;
-						L.p2	=	iCurrPos;
+						L.type		=	(int)ET.Operator;
+						L.Lexeme	=	"<";
+						L.Start		=	iCurrPos;
+						L.End		=	iCurrPos;
 
 						aLex.Add(L);
 						iCurrPos += 1;
 					}
 					if(sExpression.Substring(iCurrPos, 1) == ">")
 					{
-						L.type	=	(int)ET.Operator;
-						L.L		=	">";
-						L.p1	=	iCurrPos;
-						L.p2	=	iCurrPos;
+						L.type		=	(int)ET.Operator;
+						L.Lexeme	=	">";
+						L.Start		=	iCurrPos;
+						L.End		=	iCurrPos;
 
 						aLex.Add(L);
 						iCurrPos += 1;
 					}
 					if(sExpression.Substring(iCurrPos, 2) == "&&")
 					{
-						L.type	=	(int)ET.Operator;
-						L.L		=	"&&";
-						L.p1	=	iCurrPos;
-						L.p2	=	iCurrPos+1;
+						L.type		=	(int)ET.Operator;
+						L.Lexeme	=	"&&";
+						L.Start		=	iCurrPos;
+						L.End		=	iCurrPos+1;
 
 						aLex.Add(L);
 						iCurrPos += 2;
 					}
 					if(sExpression.Substring(iCurrPos, 2) == "||")
 					{
-						L.type	=	(int)ET.Operator;
-						L.L		=	"||";
-						L.p1	=	iCurrPos;
-						L.p2	=	iCurrPos+1;
+						L.type		=	(int)ET.Operator;
+						L.Lexeme	=	"||";
+						L.Start		=	iCurrPos;
+						L.End		=	iCurrPos+1;
 
 						aLex.Add(L);
 						iCurrPos += 2;
 					}
 					if(sExpression.Substring(iCurrPos, 1) == "!")
 					{
-						L.type	=	(int)ET.Operator;
-						L.L		=	"!";
-						L.p1	=	iCurrPos;
-						L.p2	=	iCurrPos;
+						L.type		=	(int)ET.Operator;
+						L.Lexeme	=	"!";
+						L.Start		=	iCurrPos;
+						L.End		=	iCurrPos;
 
 						aLex.Add(L);
 						iCurrPos += 1;
@@ -426,7 +426,7 @@ namespace KnowledgeBase
 			{
 				if(((LexToken)aLex[i]).type == (int)ET.Digit)
 				{
-					SRes.Push(Convert.ToDouble(((LexToken)aLex[i++]).L, System.Globalization.CultureInfo.InvariantCulture));
+					SRes.Push(Convert.ToDouble(((LexToken)aLex[i++]).Lexeme, System.Globalization.CultureInfo.InvariantCulture));
 					continue;
 				}
 				// Known names are pushed as values. Any other name, such as "sin" or the name in
@@ -434,7 +434,7 @@ namespace KnowledgeBase
 				if(((LexToken)aLex[i]).type == (int)ET.Identifier)
 				{
 					myOp				=	new Operator();
-					myOp.Text			=	((LexToken)aLex[i++]).L;
+					myOp.Text			=	((LexToken)aLex[i++]).Lexeme;
 					myOp.priority		=	5;
 					if(myOp.Text == "NumOfEdges")
 						SRes.Push((double)Edges.Length);
@@ -463,15 +463,15 @@ namespace KnowledgeBase
 					continue;
 				}
 
-				if(((LexToken)aLex[i]).L  == "(")
+				if(((LexToken)aLex[i]).Lexeme  == "(")
 				{
 					myOp				=	new Operator();
-					myOp.Text			=	((LexToken)aLex[i++]).L;
+					myOp.Text			=	((LexToken)aLex[i++]).Lexeme;
 					myOp.priority		=	0;
 					SOp.Push(myOp);
 					continue;
 				}
-				if(((LexToken)aLex[i]).L == ")")
+				if(((LexToken)aLex[i]).Lexeme == ")")
 				{
 					myOp = new Operator();
 					i++;
@@ -597,7 +597,7 @@ namespace KnowledgeBase
 						i++;
 					}
 					else
-						switch(((LexToken)aLex[i++]).L)
+						switch(((LexToken)aLex[i++]).Lexeme)
 						{
 						case ".Length":
 							SOp.Pop();
@@ -623,10 +623,10 @@ namespace KnowledgeBase
 					continue;
 				}
 				// A "!" waits on the operator stack until the ")" of the bracket right after it.
-				if(((LexToken)aLex[i]).L == "!")
+				if(((LexToken)aLex[i]).Lexeme == "!")
 				{
 					myOp		=	new Operator();
-					myOp.Text	=	((LexToken)aLex[i++]).L;
+					myOp.Text	=	((LexToken)aLex[i++]).Lexeme;
 					SOp.Push(myOp);
 					continue;
 				}
@@ -634,7 +634,7 @@ namespace KnowledgeBase
 				{
 					Op1			=	new Operator();
 					Op2			=	new Operator();
-					Op1.Text	=	((LexToken)aLex[i]).L;
+					Op1.Text	=	((LexToken)aLex[i]).Lexeme;
 	
 					if(Op1.Text == "*" || Op1.Text == "/")
 						Op1.priority	=	2;

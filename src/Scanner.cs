@@ -42,9 +42,9 @@ namespace KnowledgeBase
 	public struct LexToken
 	{
 		public int type;
-		public string L;
+		public string Lexeme;
 
-		public int p1;
-		public int p2;
+		public int Start;
+		public int End;
 	}
 }
