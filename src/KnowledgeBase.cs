@@ -173,7 +173,7 @@ namespace KnowledgeBase
 					break;
 
 				case '*':
-					L.type		=	(int)ET.Operator;
+					L.type		=	LexemeType.Operator;
 					L.Lexeme	=	"*";
 					L.Start		=	iCurrPos;
 					L.End		=	iCurrPos;
@@ -182,7 +182,7 @@ namespace KnowledgeBase
 					iCurrPos++;
 					break;
 				case '/':
-					L.type		=	(int)ET.Operator;
+					L.type		=	LexemeType.Operator;
 					L.Lexeme	=	"/";
 					L.Start		=	iCurrPos;
 					L.End		=	iCurrPos;
@@ -191,7 +191,7 @@ namespace KnowledgeBase
 					iCurrPos++;
 					break;
 				case '+':
-					L.type		=	(int)ET.Operator;
+					L.type		=	LexemeType.Operator;
 					L.Lexeme	=	"+";
 					L.Start		=	iCurrPos;
 					L.End		=	iCurrPos;
@@ -210,14 +210,14 @@ namespace KnowledgeBase
 						((LexToken)aLex[aLex.Count-1]).Lexeme == "||"	 || ((LexToken)aLex[aLex.Count-1]).Lexeme == "!"
 						)
 					{
-						L.type		=	(int)ET.Digit;
+						L.type		=	LexemeType.Digit;
 						L.Lexeme	=	"0";
 						L.Start		=	iCurrPos;
 						L.End		=	iCurrPos;
 						aLex.Add(L);
 					}
 					
-					L.type		=	(int)ET.Operator;
+					L.type		=	LexemeType.Operator;
 					L.Lexeme	=	"-";
 					L.Start		=	iCurrPos;
 					L.End		=	iCurrPos;
@@ -226,7 +226,7 @@ namespace KnowledgeBase
 					iCurrPos++;
 					break;
 				case '(':
-					L.type		=	(int)ET.Bracket;
+					L.type		=	LexemeType.Bracket;
 					L.Lexeme	=	"(";
 					L.Start		=	iCurrPos;
 					L.End		=	iCurrPos;
@@ -235,7 +235,7 @@ namespace KnowledgeBase
 					iCurrPos++;
 					break;
 				case ')':
-					L.type		=	(int)ET.Bracket;
+					L.type		=	LexemeType.Bracket;
 					L.Lexeme	=	")";
 					L.Start		=	iCurrPos;
 					L.End		=	iCurrPos;
@@ -252,7 +252,7 @@ namespace KnowledgeBase
 						sExpression[iCurrPos] == '.' && Char.IsDigit(sExpression[iCurrPos+1])
 						)
 					{
-						L.type		=	(int)ET.Digit;	
+						L.type		=	LexemeType.Digit;	
 						L.Lexeme	=	"";
 						L.Start		=	iCurrPos;
 
@@ -271,7 +271,7 @@ namespace KnowledgeBase
 						(Char.IsLetter(sExpression[iCurrPos+1]))
 						)
 					{
-						L.type		=	(int)ET.Procedure;	
+						L.type		=	LexemeType.Procedure;	
 						L.Lexeme	=	"";
 						L.Start		=	iCurrPos;
 
@@ -287,7 +287,7 @@ namespace KnowledgeBase
 					// tokens, while digits end an identifier.
 					if(Char.IsLetter(sExpression[iCurrPos]))
 					{
-						L.type		=	(int)ET.Identifier;	
+						L.type		=	LexemeType.Identifier;	
 						L.Lexeme	=	"";
 						L.Start		=	iCurrPos;
 
@@ -303,7 +303,7 @@ namespace KnowledgeBase
 					// are not split.
 					if(sExpression.Substring(iCurrPos, 2) == "==")
 					{
-						L.type		=	(int)ET.Operator;
+						L.type		=	LexemeType.Operator;
 						L.Lexeme	=	"==";
 						L.Start		=	iCurrPos;
 						L.End		=	iCurrPos+1;
@@ -313,7 +313,7 @@ namespace KnowledgeBase
 					}
 					if(sExpression.Substring(iCurrPos, 2) == "<=")
 					{
-						L.type		=	(int)ET.Operator;
+						L.type		=	LexemeType.Operator;
 						L.Lexeme	=	"<=";
 						L.Start		=	iCurrPos;
 						L.End		=	iCurrPos+1;
@@ -323,7 +323,7 @@ namespace KnowledgeBase
 					}
 					if(sExpression.Substring(iCurrPos, 2) == ">=")
 					{
-						L.type		=	(int)ET.Operator;
+						L.type		=	LexemeType.Operator;
 						L.Lexeme	=	">=";
 						L.Start		=	iCurrPos;
 						L.End		=	iCurrPos+1;
@@ -333,7 +333,7 @@ namespace KnowledgeBase
 					}
 					if(sExpression.Substring(iCurrPos, 2) == "!=")
 					{
-						L.type		=	(int)ET.Operator;
+						L.type		=	LexemeType.Operator;
 						L.Lexeme	=	"!=";
 						L.Start		=	iCurrPos;
 						L.End		=	iCurrPos+1;
@@ -343,7 +343,7 @@ namespace KnowledgeBase
 					}
 					if(sExpression.Substring(iCurrPos, 1) == "<")
 					{
-						L.type		=	(int)ET.Operator;
+						L.type		=	LexemeType.Operator;
 						L.Lexeme	=	"<";
 						L.Start		=	iCurrPos;
 						L.End		=	iCurrPos;
@@ -353,7 +353,7 @@ namespace KnowledgeBase
 					}
 					if(sExpression.Substring(iCurrPos, 1) == ">")
 					{
-						L.type		=	(int)ET.Operator;
+						L.type		=	LexemeType.Operator;
 						L.Lexeme	=	">";
 						L.Start		=	iCurrPos;
 						L.End		=	iCurrPos;
@@ -363,7 +363,7 @@ namespace KnowledgeBase
 					}
 					if(sExpression.Substring(iCurrPos, 2) == "&&")
 					{
-						L.type		=	(int)ET.Operator;
+						L.type		=	LexemeType.Operator;
 						L.Lexeme	=	"&&";
 						L.Start		=	iCurrPos;
 						L.End		=	iCurrPos+1;
@@ -373,7 +373,7 @@ namespace KnowledgeBase
 					}
 					if(sExpression.Substring(iCurrPos, 2) == "||")
 					{
-						L.type		=	(int)ET.Operator;
+						L.type		=	LexemeType.Operator;
 						L.Lexeme	=	"||";
 						L.Start		=	iCurrPos;
 						L.End		=	iCurrPos+1;
@@ -383,7 +383,7 @@ namespace KnowledgeBase
 					}
 					if(sExpression.Substring(iCurrPos, 1) == "!")
 					{
-						L.type		=	(int)ET.Operator;
+						L.type		=	LexemeType.Operator;
 						L.Lexeme	=	"!";
 						L.Start		=	iCurrPos;
 						L.End		=	iCurrPos;
@@ -424,14 +424,14 @@ namespace KnowledgeBase
 			SRes.Push(0.0);
 			while(i < aLex.Count)
 			{
-				if(((LexToken)aLex[i]).type == (int)ET.Digit)
+				if(((LexToken)aLex[i]).type == LexemeType.Digit)
 				{
 					SRes.Push(Convert.ToDouble(((LexToken)aLex[i++]).Lexeme, System.Globalization.CultureInfo.InvariantCulture));
 					continue;
 				}
 				// Known names are pushed as values. Any other name, such as "sin" or the name in
 				// front of an edge index, goes on the operator stack with priority 5.
-				if(((LexToken)aLex[i]).type == (int)ET.Identifier)
+				if(((LexToken)aLex[i]).type == LexemeType.Identifier)
 				{
 					myOp				=	new Operator();
 					myOp.Text			=	((LexToken)aLex[i++]).Lexeme;
@@ -588,7 +588,7 @@ namespace KnowledgeBase
 				// The edge index is the value just computed, usually a bracketed number. It is
 				// rounded by Convert.ToInt32. A valid property pops the name that preceded the
 				// bracket; an index out of range gives 0 and the property token is passed.
-				if(((LexToken)aLex[i]).type == (int)ET.Procedure)
+				if(((LexToken)aLex[i]).type == LexemeType.Procedure)
 				{
 					k		=	Convert.ToInt32(SRes.Pop());
 					if(k < 0 || k > Edges.Length-1)
@@ -630,7 +630,7 @@ namespace KnowledgeBase
 					SOp.Push(myOp);
 					continue;
 				}
-				if(((LexToken)aLex[i]).type == (int)ET.Operator)
+				if(((LexToken)aLex[i]).type == LexemeType.Operator)
 				{
 					Op1			=	new Operator();
 					Op2			=	new Operator();

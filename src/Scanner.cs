@@ -27,7 +27,7 @@ namespace KnowledgeBase
 	/// <summary>
 	/// Тип лексемы.
 	/// </summary>
-	public enum ET
+	public enum LexemeType
 	{
 		Operator,
 		Digit,
@@ -41,7 +41,7 @@ namespace KnowledgeBase
 	/// </summary>
 	public struct LexToken
 	{
-		public int type;
+		public LexemeType type;
 		public string Lexeme;
 
 		public int Start;
