@@ -445,19 +445,19 @@ namespace KnowledgeBase
 					else if(myOp.Text == "e")
 						SRes.Push(Math.E);
 					else if(myOp.Text == "Line")
-						SRes.Push((double)(int)EdgeType.Line);
+						SRes.Push((double)EdgeType.Line);
 					else if(myOp.Text == "Arc")
-						SRes.Push((double)(int)EdgeType.Arc);
+						SRes.Push((double)EdgeType.Arc);
 					else if(myOp.Text == "Other")
-						SRes.Push((double)(int)EdgeType.Other);
+						SRes.Push((double)EdgeType.Other);
 					else if(myOp.Text == "Base")
-						SRes.Push((double)(int)ObjectType.Base);
+						SRes.Push((double)ObjectType.Base);
 					else if(myOp.Text == "Hole")
-						SRes.Push((double)(int)ObjectType.Hole);
+						SRes.Push((double)ObjectType.Hole);
 					else if(myOp.Text == "PressIn")
-						SRes.Push((double)(int)ObjectType.PressIn);
+						SRes.Push((double)ObjectType.PressIn);
 					else if(myOp.Text == "Punch")
-						SRes.Push((double)(int)ObjectType.Punch);
+						SRes.Push((double)ObjectType.Punch);
 					else 
 						SOp.Push(myOp);
 					continue;
@@ -473,7 +473,6 @@ namespace KnowledgeBase
 				}
 				if(((LexToken)aLex[i]).Lexeme == ")")
 				{
-					myOp = new Operator();
 					i++;
 					while(SOp.Count != 0)
 					{
@@ -511,7 +510,7 @@ namespace KnowledgeBase
 							SRes.Push((double)SRes.Pop()  * (double)SRes.Pop() );
 							break;
 						case "/":
-							SRes.Push((double)((1/(double)SRes.Pop()) * (double)SRes.Pop()));
+							SRes.Push((1/(double)SRes.Pop()) * (double)SRes.Pop());
 							break;
 						case "==":
 							if((double)SRes.Pop() == (double)SRes.Pop())
@@ -615,7 +614,7 @@ namespace KnowledgeBase
 							break;
 						case ".Type":
 							SOp.Pop();
-							SRes.Push((double)((int)Edges[k].Type));
+							SRes.Push((double)Edges[k].Type);
 							break;
 						default :
 							break;
@@ -633,7 +632,6 @@ namespace KnowledgeBase
 				if(((LexToken)aLex[i]).type == LexemeType.Operator)
 				{
 					Op1			=	new Operator();
-					Op2			=	new Operator();
 					Op1.Text	=	((LexToken)aLex[i]).Lexeme;
 	
 					if(Op1.Text == "*" || Op1.Text == "/")
@@ -668,7 +666,7 @@ namespace KnowledgeBase
 							SRes.Push((double)SRes.Pop()  * (double)SRes.Pop() );
 							break;
 						case "/":
-							SRes.Push((double)((1/(double)SRes.Pop()) * (double)SRes.Pop()));
+							SRes.Push((1/(double)SRes.Pop()) * (double)SRes.Pop());
 							break;
 						case "==":
 							if((double)SRes.Pop() == (double)SRes.Pop())
@@ -748,8 +746,6 @@ namespace KnowledgeBase
 			// Whatever is still on the operator stack is applied top-down.
 			while(SOp.Count > 0)
 			{
-				OP4			=	new Operator();
-
 				OP4			=	(Operator)SOp.Pop();
 				switch(OP4.Text)
 				{
@@ -763,7 +759,7 @@ namespace KnowledgeBase
 					SRes.Push((double)SRes.Pop()  * (double)SRes.Pop() );
 					break;
 				case "/":
-					SRes.Push((double)((1/(double)SRes.Pop()) * (double)SRes.Pop()));
+					SRes.Push((1/(double)SRes.Pop()) * (double)SRes.Pop());
 					break;
 				case "==":
 					if((double)SRes.Pop() == (double)SRes.Pop())
