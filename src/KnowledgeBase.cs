@@ -412,11 +412,11 @@ namespace KnowledgeBase
 			Stack		SOp			=	new Stack(),
 						SRes		=	new Stack();
 			ArrayList	aLex		=	FillLex(sExpression);
-			double		dTemp1, dTemp2;
+			double		dLeft, dRight;
 			Operator	myOp		, 
-						Op1			,
-						Op2			,
-						OP4			;
+						OpIn		,
+						OpTop		,
+						OpRest		;
 
 			// Sentinel "+" with priority -1 over a 0.0 value. Nothing has a lower priority, so it
 			// is never reduced inside the loop. At the end it adds the result to 0.
@@ -525,33 +525,33 @@ namespace KnowledgeBase
 								SRes.Push(1.0);
 							break;
 						case "<":
-							dTemp2= (double)SRes.Pop();
-							dTemp1=(double)SRes.Pop();
-							if(dTemp1 < dTemp2)
+							dRight = (double)SRes.Pop();
+							dLeft = (double)SRes.Pop();
+							if(dLeft < dRight)
 								SRes.Push(1.0);
 							else
 								SRes.Push(0.0);
 							break;
 						case ">":
-							dTemp2 = (double)SRes.Pop();
-							dTemp1 = (double)SRes.Pop();
-							if(dTemp1 > dTemp2)
+							dRight = (double)SRes.Pop();
+							dLeft = (double)SRes.Pop();
+							if(dLeft > dRight)
 								SRes.Push(1.0);
 							else
 								SRes.Push(0.0);
 							break;
 						case "<=":
-							dTemp2 = (double)SRes.Pop();
-							dTemp1 = (double)SRes.Pop();
-							if(dTemp1 <= dTemp2)
+							dRight = (double)SRes.Pop();
+							dLeft = (double)SRes.Pop();
+							if(dLeft <= dRight)
 								SRes.Push(1.0);
 							else
 								SRes.Push(0.0);
 							break;
 						case ">=":
-							dTemp2 = (double)SRes.Pop();
-							dTemp1 = (double)SRes.Pop();
-							if(dTemp1 >= dTemp2)
+							dRight = (double)SRes.Pop();
+							dLeft = (double)SRes.Pop();
+							if(dLeft >= dRight)
 								SRes.Push(1.0);
 							else
 								SRes.Push(0.0);
@@ -564,9 +564,9 @@ namespace KnowledgeBase
 								SRes.Push(1.0);
 							break;
 						case "||":
-							dTemp2 = (double)SRes.Pop();
-							dTemp1 = (double)SRes.Pop();
-							if(dTemp1 != 0 || dTemp2 != 0)
+							dRight = (double)SRes.Pop();
+							dLeft = (double)SRes.Pop();
+							if(dLeft != 0 || dRight != 0)
 								SRes.Push(1.0);
 							else
 								SRes.Push(0.0);
@@ -631,30 +631,30 @@ namespace KnowledgeBase
 				}
 				if(((LexToken)aLex[i]).type == LexemeType.Operator)
 				{
-					Op1			=	new Operator();
-					Op1.Text	=	((LexToken)aLex[i]).Lexeme;
+					OpIn		=	new Operator();
+					OpIn.Text	=	((LexToken)aLex[i]).Lexeme;
 	
-					if(Op1.Text == "*" || Op1.Text == "/")
-						Op1.priority	=	2;
+					if(OpIn.Text == "*" || OpIn.Text == "/")
+						OpIn.priority	=	2;
 					else 
-						if(Op1.Text == "+" || Op1.Text == "-")
-							Op1.priority=	1;
+						if(OpIn.Text == "+" || OpIn.Text == "-")
+							OpIn.priority=	1;
 					else 
-						if(	Op1.Text == "==" || Op1.Text == "!=" || 
-						Op1.Text == ">=" || Op1.Text == "<="  || 
-						Op1.Text == ">"  || Op1.Text == "<"
+						if(	OpIn.Text == "==" || OpIn.Text == "!=" || 
+						OpIn.Text == ">=" || OpIn.Text == "<="  || 
+						OpIn.Text == ">"  || OpIn.Text == "<"
 						)
-						Op1.priority	=	0.5;
+						OpIn.priority	=	0.5;
 					else 
-						if(	Op1.Text == "&&" || Op1.Text == "||"
+						if(	OpIn.Text == "&&" || OpIn.Text == "||"
 						)
-						Op1.priority	=	Op1.Text == "&&" ? 0.4 : 0.3;
+						OpIn.priority	=	OpIn.Text == "&&" ? 0.4 : 0.3;
 					// The stack top is reduced if its priority is higher or equal, so operators of
 					// equal priority apply left to right. i is not advanced in that case, so the
 					// same incoming operator is compared again with the next one down.
-					Op2 = (Operator)SOp.Pop();
-					if(Op2.priority >= Op1.priority)
-						switch(Op2.Text)
+					OpTop = (Operator)SOp.Pop();
+					if(OpTop.priority >= OpIn.priority)
+						switch(OpTop.Text)
 						{
 						case "+":
 							SRes.Push((double)SRes.Pop()  + (double)SRes.Pop() );
@@ -681,33 +681,33 @@ namespace KnowledgeBase
 								SRes.Push(1.0);
 							break;
 						case "<":
-							dTemp2= (double)SRes.Pop();
-							dTemp1=(double)SRes.Pop();
-							if(dTemp1 < dTemp2)
+							dRight = (double)SRes.Pop();
+							dLeft = (double)SRes.Pop();
+							if(dLeft < dRight)
 								SRes.Push(1.0);
 							else
 								SRes.Push(0.0);
 							break;
 						case ">":
-							dTemp2 = (double)SRes.Pop();
-							dTemp1 = (double)SRes.Pop();
-							if(dTemp1 > dTemp2)
+							dRight = (double)SRes.Pop();
+							dLeft = (double)SRes.Pop();
+							if(dLeft > dRight)
 								SRes.Push(1.0);
 							else
 								SRes.Push(0.0);
 							break;
 						case "<=":
-							dTemp2 = (double)SRes.Pop();
-							dTemp1 = (double)SRes.Pop();
-							if(dTemp1 <= dTemp2)
+							dRight = (double)SRes.Pop();
+							dLeft = (double)SRes.Pop();
+							if(dLeft <= dRight)
 								SRes.Push(1.0);
 							else
 								SRes.Push(0.0);
 							break;
 						case ">=":
-							dTemp2 = (double)SRes.Pop();
-							dTemp1 = (double)SRes.Pop();
-							if(dTemp1 >= dTemp2)
+							dRight = (double)SRes.Pop();
+							dLeft = (double)SRes.Pop();
+							if(dLeft >= dRight)
 								SRes.Push(1.0);
 							else
 								SRes.Push(0.0);
@@ -719,9 +719,9 @@ namespace KnowledgeBase
 								SRes.Push(1.0);
 							break;
 						case "||":
-							dTemp2 = (double)SRes.Pop();
-							dTemp1 = (double)SRes.Pop();
-							if(dTemp1 != 0 || dTemp2 != 0)
+							dRight = (double)SRes.Pop();
+							dLeft = (double)SRes.Pop();
+							if(dLeft != 0 || dRight != 0)
 								SRes.Push(1.0);
 							else
 								SRes.Push(0.0);
@@ -737,8 +737,8 @@ namespace KnowledgeBase
 						}
 					else
 					{
-						SOp.Push(Op2);
-						SOp.Push(Op1);
+						SOp.Push(OpTop);
+						SOp.Push(OpIn);
 						i++;
 					}
 				}
@@ -746,8 +746,8 @@ namespace KnowledgeBase
 			// Whatever is still on the operator stack is applied top-down.
 			while(SOp.Count > 0)
 			{
-				OP4			=	(Operator)SOp.Pop();
-				switch(OP4.Text)
+				OpRest		=	(Operator)SOp.Pop();
+				switch(OpRest.Text)
 				{
 				case "+":
 					SRes.Push((double)SRes.Pop()  + (double)SRes.Pop() );
@@ -774,33 +774,33 @@ namespace KnowledgeBase
 						SRes.Push(1.0);
 					break;
 				case "<":
-					dTemp2= (double)SRes.Pop();
-					dTemp1=(double)SRes.Pop();
-					if(dTemp1 < dTemp2)
+					dRight = (double)SRes.Pop();
+					dLeft = (double)SRes.Pop();
+					if(dLeft < dRight)
 						SRes.Push(1.0);
 					else
 						SRes.Push(0.0);
 					break;
 				case ">":
-					dTemp2 = (double)SRes.Pop();
-					dTemp1 = (double)SRes.Pop();
-					if(dTemp1 > dTemp2)
+					dRight = (double)SRes.Pop();
+					dLeft = (double)SRes.Pop();
+					if(dLeft > dRight)
 						SRes.Push(1.0);
 					else
 						SRes.Push(0.0);
 					break;
 				case "<=":
-					dTemp2 = (double)SRes.Pop();
-					dTemp1 = (double)SRes.Pop();
-					if(dTemp1 <= dTemp2)
+					dRight = (double)SRes.Pop();
+					dLeft = (double)SRes.Pop();
+					if(dLeft <= dRight)
 						SRes.Push(1.0);
 					else
 						SRes.Push(0.0);
 					break;
 				case ">=":
-					dTemp2 = (double)SRes.Pop();
-					dTemp1 = (double)SRes.Pop();
-					if(dTemp1 >= dTemp2)
+					dRight = (double)SRes.Pop();
+					dLeft = (double)SRes.Pop();
+					if(dLeft >= dRight)
 						SRes.Push(1.0);
 					else
 						SRes.Push(0.0);
@@ -812,9 +812,9 @@ namespace KnowledgeBase
 						SRes.Push(1.0);
 					break;
 				case "||":
-					dTemp2 = (double)SRes.Pop();
-					dTemp1 = (double)SRes.Pop();
-					if(dTemp1 != 0 || dTemp2 != 0)
+					dRight = (double)SRes.Pop();
+					dLeft = (double)SRes.Pop();
+					if(dLeft != 0 || dRight != 0)
 						SRes.Push(1.0);
 					else
 						SRes.Push(0.0);
