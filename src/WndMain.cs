@@ -21,8 +21,8 @@ namespace KnowledgeBase
 
 		#region Переменные
 
-		private int iWindowX;
-		private int iWindowY;
+		private int iMouseDownX;
+		private int iMouseDownY;
 
 		#endregion
 
@@ -93,8 +93,8 @@ namespace KnowledgeBase
 		{
 			if (e.Button == System.Windows.Forms.MouseButtons.Left)
 			{
-				Left += e.X-iWindowX;
-				Top += e.Y-iWindowY;
+				Left += e.X-iMouseDownX;
+				Top += e.Y-iMouseDownY;
 			}
 		}
 
@@ -103,8 +103,8 @@ namespace KnowledgeBase
 		/// </summary>
 		private void PicTitle_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			iWindowX = e.X;
-			iWindowY = e.Y;
+			iMouseDownX = e.X;
+			iMouseDownY = e.Y;
 		}
 
 		#endregion
@@ -127,22 +127,22 @@ namespace KnowledgeBase
 		{
 			if (e.Button == this.ButOpen)
 			{
-				System.Windows.Forms.OpenFileDialog f = new System.Windows.Forms.OpenFileDialog();
-				f.AddExtension = true;
-				f.DefaultExt = "txt";
-				f.CheckFileExists = true;
-				f.CheckPathExists = true;
-				f.Filter = "Текстовые файлы (*.txt)|*.txt";
-				f.Title = "Открытие файла параметров";
+				System.Windows.Forms.OpenFileDialog OFD = new System.Windows.Forms.OpenFileDialog();
+				OFD.AddExtension = true;
+				OFD.DefaultExt = "txt";
+				OFD.CheckFileExists = true;
+				OFD.CheckPathExists = true;
+				OFD.Filter = "Текстовые файлы (*.txt)|*.txt";
+				OFD.Title = "Открытие файла параметров";
 
-				if (f.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+				if (OFD.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
 					// A file that fails to read leaves the objects read before in place.
-					PartParameters P = new PartParameters();
-					if (P.ReadParameters(f.FileName) == 0)
-						Parameters = P;
+					PartParameters NewParameters = new PartParameters();
+					if (NewParameters.ReadParameters(OFD.FileName) == 0)
+						Parameters = NewParameters;
 					else
-						System.Windows.Forms.MessageBox.Show("Ошибка в файле параметров", f.Title);
+						System.Windows.Forms.MessageBox.Show("Ошибка в файле параметров", OFD.Title);
 				}
 			}
 			else if (e.Button == this.ButQuickCheck && Parameters.Objects != null)
