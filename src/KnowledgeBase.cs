@@ -860,7 +860,6 @@ namespace KnowledgeBase
 				foreach(ObjectParameters OP in Objects)
 					if(OP.ReadParameters(SR) != 0)
 						return 1;
-				SR.Close();
 			}
 			return 0;
 		}
